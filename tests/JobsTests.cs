@@ -227,5 +227,29 @@ namespace TextToExcel.Tests
                 TopLevelControlsHaveForeColor(Color.Yellow);
             });
         }
+
+        [Fact]
+        public void LanguageMenuRelabelsTheWindowAndTheOptions()
+        {
+            Start();
+            Click("frenchToolStripMenuItem");
+            Assert.Equal("Langue", Field<ToolStripMenuItem>(main, "languageToolStripMenuItem").Text);
+            WithOptions(dialog =>
+            {
+                Assert.Equal("Image de fond", Find<GroupBox>(dialog, "groupBox2").Text);
+                Assert.Equal("Couleurs", Find<GroupBox>(dialog, "groupBox4").Text);
+            });
+
+            int[] english = null;
+            Click("englishToolStripMenuItem");
+            WithOptions(dialog => english = new[] { Find<GroupBox>(dialog, "groupBox2").Left, Find<GroupBox>(dialog, "groupBox4").Left });
+            Click("arabicToolStripMenuItem");
+            WithOptions(dialog =>
+            {
+                Assert.True(english[0] < english[1]);
+                Assert.True(Find<GroupBox>(dialog, "groupBox2").Left > Find<GroupBox>(dialog, "groupBox4").Left);
+                Assert.Equal("صورة الخلفية", Find<GroupBox>(dialog, "groupBox2").Text);
+            });
+        }
     }
 }
