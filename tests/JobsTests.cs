@@ -187,8 +187,10 @@ namespace TextToExcel.Tests
             WithOptions(dialog =>
             {
                 Find<RadioButton>(dialog, "rdbBKGCustom").Checked = true;
-                // Mono's dialog opens where it was last used, a folder an earlier test deleted.
-                Field<OpenFileDialog>(dialog, "ofd").InitialDirectory = dir;
+                // Mono's dialog opens where it was last used, a folder an earlier test deleted, and
+                // can deadlock if Open is clicked while it makes thumbnails of the pictures it
+                // lists: it opens on a folder with no picture.
+                Field<OpenFileDialog>(dialog, "ofd").InitialDirectory = settings;
                 // The file name box is the one that can be typed in.
                 AnswerDialog(Find<Button>(dialog, "btnBKGCustom"), "Open",
                     form => form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = picture);
