@@ -60,7 +60,6 @@ namespace TextToExcel
                 start = 152;
             }
             languageToolStripMenuItem.Text = setts.listLang[start + 1];
-            optionsToolStripMenuItem.Text = setts.listLang[44];
         }
 
         private void optionsToolStripMenuItem_Click(object sender, EventArgs e)
