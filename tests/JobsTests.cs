@@ -162,7 +162,8 @@ namespace TextToExcel.Tests
         [Fact]
         public void BackgroundModeIsWrittenAndShown()
         {
-            File.Copy(Picture("pic.png", Color.Red), Path.Combine(settings, "BKG"));
+            string picture = Picture("pic.png", Color.Red);
+            File.Copy(picture, Path.Combine(settings, "BKG"));
             Start();
             WithOptions(dialog =>
             {
@@ -172,7 +173,7 @@ namespace TextToExcel.Tests
                 Assert.Null(main.BackgroundImage);
                 Find<RadioButton>(dialog, "rdbBKGCustom").Checked = true;
                 Assert.Equal("1", Cfg("Img"));
-                AssertShows(new Bitmap(Path.Combine(dir, "pic.png")), main.BackgroundImage);
+                AssertShows(new Bitmap(picture), main.BackgroundImage);
                 Find<RadioButton>(dialog, "rdbBKGDefault").Checked = true;
                 Assert.Equal("0", Cfg("Img"));
                 AssertShows(Embedded(), main.BackgroundImage);
