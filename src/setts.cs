@@ -75,8 +75,8 @@ namespace TextToExcel
                 File.Create(curDi + "CFRG.dalderel.com.cfg").Close();
             }
 
-            // Each call appends, so a second call to loadOptions adds three more entries while
-            // indexes 0 to 2 keep the first values read.
+            // Emptied first, so each call reads the files again into indexes 0 to 2.
+            OptionsList.Clear();
             OptionsList.Add(File.ReadAllText(curDi + "Img.dalderel.com.cfg").ToString());
             OptionsList.Add(File.ReadAllText(curDi + "CBKG.dalderel.com.cfg").ToString());
             OptionsList.Add(File.ReadAllText(curDi + "CFRG.dalderel.com.cfg").ToString());

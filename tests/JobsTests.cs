@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -29,8 +28,6 @@ namespace TextToExcel.Tests
             Directory.CreateDirectory(settings);
             Directory.SetCurrentDirectory(dir);
             setts.lang = "e";
-            // loadOptions keeps the first three values it ever read; the program reads them once.
-            ((List<string>)typeof(setts).GetField("OptionsList", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
         }
 
         public void Dispose()
@@ -148,6 +145,13 @@ namespace TextToExcel.Tests
             Assert.Equal(ColorTranslator.FromHtml("#336699").ToArgb(), main.BackColor.ToArgb());
             Assert.Equal(ColorTranslator.FromHtml("#FFFF00").ToArgb(), main.ForeColor.ToArgb());
             AssertShows(Embedded(), main.BackgroundImage);
+
+            // Loading again applies the files as they are now.
+            File.WriteAllText(Path.Combine(settings, "CBKG.dalderel.com.cfg"), "#800000");
+            File.WriteAllText(Path.Combine(settings, "Img.dalderel.com.cfg"), "2");
+            setts.loadOptions();
+            Assert.Equal(ColorTranslator.FromHtml("#800000").ToArgb(), main.BackColor.ToArgb());
+            Assert.Null(main.BackgroundImage);
         }
 
         [Fact]
