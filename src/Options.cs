@@ -65,8 +65,9 @@ namespace TextToExcel
             }
 
             // Settings are read relative to the current working directory, not the executable's
-            // folder. A missing Settings folder makes File.Create throw.
+            // folder. A missing Settings folder is created, as loadOptions does.
             string path =System.IO.Directory.GetCurrentDirectory() + @"\" + @"Settings\";
+            System.IO.Directory.CreateDirectory(path);
             if (!System.IO.File.Exists(path + "Img.dalderel.com.cfg"))
             {
                 System.IO.File.Create(path + "Img.dalderel.com.cfg").Close();

@@ -161,6 +161,10 @@ namespace TextToExcel.Tests
             Start();
             Assert.Equal("", Cfg("Img") + Cfg("CBKG") + Cfg("CFRG"));
             Assert.Null(main.BackgroundImage);
+
+            // Options makes the folder again when it has gone since the start.
+            Directory.Delete(settings, true);
+            WithOptions(dialog => Assert.Equal("", Cfg("CBKG") + Cfg("CFRG")));
         }
 
         [Fact]
