@@ -395,15 +395,22 @@ namespace TextToExcel
                 {
                     foreach (Form form in Application.OpenForms)
                     {
-                        // Each form gets its own stream and decoded image rather than one shared
-                        // instance.
+                        // Each form gets its own stream and a Bitmap copied from it rather than one
+                        // shared instance, so the stream can be closed, even when the file is no
+                        // picture.
                         FileStream fileStream = new FileStream(curDi + "BKG", FileMode.Open, FileAccess.Read);
-                        form.BackgroundImage = Image.FromStream(fileStream);
-                        form.BackgroundImageLayout = ImageLayout.Stretch;
-                        // The stream is closed right after decoding, while the Image made from it
-                        // is still the form background; an exception before this line leaves the
-                        // file open.
-                        fileStream.Close();
+                        try
+                        {
+                            using (Image image = Image.FromStream(fileStream))
+                            {
+                                form.BackgroundImage = new Bitmap(image);
+                            }
+                            form.BackgroundImageLayout = ImageLayout.Stretch;
+                        }
+                        finally
+                        {
+                            fileStream.Close();
+                        }
                     }
                 }
                 else
