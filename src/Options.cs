@@ -84,9 +84,9 @@ namespace TextToExcel
                
             // Index 0 holds the image mode, 1 the background colour and 2 the text colour. The
             // checks below and rdbChanged depend on this order.
-            OptionsList.Add(System.IO.File.ReadAllText(path + "Img.dalderel.com.cfg").ToString());
-            OptionsList.Add(System.IO.File.ReadAllText(path + "CBKG.dalderel.com.cfg").ToString());
-            OptionsList.Add(System.IO.File.ReadAllText(path + "CFRG.dalderel.com.cfg").ToString());
+            OptionsList.Add(System.IO.File.ReadAllText(path + "Img.dalderel.com.cfg"));
+            OptionsList.Add(System.IO.File.ReadAllText(path + "CBKG.dalderel.com.cfg"));
+            OptionsList.Add(System.IO.File.ReadAllText(path + "CFRG.dalderel.com.cfg"));
             // Modes are "0" Default, "1" Custom and "2" None, matching what rdbChanged writes. Any
             // other content, such as a freshly created file, leaves the designer's Default choice
             // checked.
@@ -184,8 +184,7 @@ namespace TextToExcel
             {
                 string path = System.IO.Directory.GetCurrentDirectory() + @"\" + @"Settings\";
                 colBKG = colDlg.Color;
-                string backColor = System.Drawing.ColorTranslator.ToHtml(colBKG).ToString();
-                System.IO.File.WriteAllText(path + "CBKG.dalderel.com.cfg", backColor);
+                System.IO.File.WriteAllText(path + "CBKG.dalderel.com.cfg", System.Drawing.ColorTranslator.ToHtml(colBKG));
                 // Only forms get the colour. Controls on this form were made transparent in
                 // Settings_Load.
                 foreach (Form frm in Application.OpenForms)
@@ -201,8 +200,7 @@ namespace TextToExcel
             {
                 string path = System.IO.Directory.GetCurrentDirectory() + @"\" + @"Settings\";
                 colFRG = colDlg.Color;
-                string ForeColor = System.Drawing.ColorTranslator.ToHtml(colFRG).ToString();
-                System.IO.File.WriteAllText(path + "CFRG.dalderel.com.cfg", ForeColor);
+                System.IO.File.WriteAllText(path + "CFRG.dalderel.com.cfg", System.Drawing.ColorTranslator.ToHtml(colFRG));
                 this.ForeColor = colFRG;
                 // Only direct children of each form are set. Deeper controls follow their parent
                 // unless they set ForeColor themselves. This overrides the white the designer

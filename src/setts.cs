@@ -77,9 +77,9 @@ namespace TextToExcel
 
             // Emptied first, so each call reads the files again into indexes 0 to 2.
             OptionsList.Clear();
-            OptionsList.Add(File.ReadAllText(curDi + "Img.dalderel.com.cfg").ToString());
-            OptionsList.Add(File.ReadAllText(curDi + "CBKG.dalderel.com.cfg").ToString());
-            OptionsList.Add(File.ReadAllText(curDi + "CFRG.dalderel.com.cfg").ToString());
+            OptionsList.Add(File.ReadAllText(curDi + "Img.dalderel.com.cfg"));
+            OptionsList.Add(File.ReadAllText(curDi + "CBKG.dalderel.com.cfg"));
+            OptionsList.Add(File.ReadAllText(curDi + "CFRG.dalderel.com.cfg"));
 
             // Only the values "0", "1" and "2" change the background; anything else, including an
             // empty file, leaves it as it is.
