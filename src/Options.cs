@@ -66,7 +66,7 @@ namespace TextToExcel
 
             // Settings are read relative to the current working directory, not the executable's
             // folder. A missing Settings folder is created, as loadOptions does.
-            string path =System.IO.Directory.GetCurrentDirectory() + @"\" + @"Settings\";
+            string path = System.IO.Directory.GetCurrentDirectory() + @"\Settings\";
             System.IO.Directory.CreateDirectory(path);
             if (!System.IO.File.Exists(path + "Img.dalderel.com.cfg"))
             {
@@ -182,7 +182,7 @@ namespace TextToExcel
         {
             if (colDlg.ShowDialog() == DialogResult.OK)
             {
-                string path = System.IO.Directory.GetCurrentDirectory() + @"\" + @"Settings\";
+                string path = System.IO.Directory.GetCurrentDirectory() + @"\Settings\";
                 colBKG = colDlg.Color;
                 System.IO.File.WriteAllText(path + "CBKG.dalderel.com.cfg", System.Drawing.ColorTranslator.ToHtml(colBKG));
                 // Only forms get the colour. Controls on this form were made transparent in
@@ -198,7 +198,7 @@ namespace TextToExcel
         {
             if (colDlg.ShowDialog() == DialogResult.OK)
             {
-                string path = System.IO.Directory.GetCurrentDirectory() + @"\" + @"Settings\";
+                string path = System.IO.Directory.GetCurrentDirectory() + @"\Settings\";
                 colFRG = colDlg.Color;
                 System.IO.File.WriteAllText(path + "CFRG.dalderel.com.cfg", System.Drawing.ColorTranslator.ToHtml(colFRG));
                 this.ForeColor = colFRG;
@@ -242,13 +242,13 @@ namespace TextToExcel
                 {
                     frm.BackgroundImage = null;
                 }
-                string path = System.IO.Directory.GetCurrentDirectory() + @"\" + @"Settings\";
+                string path = System.IO.Directory.GetCurrentDirectory() + @"\Settings\";
                 System.IO.File.WriteAllText(path + "Img.dalderel.com.cfg", "2");
             }
 
             else if (rdbBKGCustom.Checked)
             {
-                string path = System.IO.Directory.GetCurrentDirectory() + @"\" + @"Settings\";
+                string path = System.IO.Directory.GetCurrentDirectory() + @"\Settings\";
                 System.IO.File.WriteAllText(path + "Img.dalderel.com.cfg", "1");
                 this.btnBKGCustom.Visible = true;
                 // Custom falls back to the embedded bkg.jpg until a picture has been copied to
@@ -298,7 +298,7 @@ namespace TextToExcel
                     frm.BackgroundImageLayout = ImageLayout.Stretch;
 
                 }
-                string path = System.IO.Directory.GetCurrentDirectory() + @"\" + @"Settings\";
+                string path = System.IO.Directory.GetCurrentDirectory() + @"\Settings\";
                 System.IO.File.WriteAllText(path + "Img.dalderel.com.cfg", "0");
             }
         }
@@ -316,7 +316,7 @@ namespace TextToExcel
                 {
                     frm.BackgroundImage = null;
                 }
-                string path = System.IO.Directory.GetCurrentDirectory() + @"\" + @"Settings\" + "BKG";
+                string path = System.IO.Directory.GetCurrentDirectory() + @"\Settings\BKG";
 
                 System.IO.File.Copy(ofd.FileName, path, true);
 
