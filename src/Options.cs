@@ -335,20 +335,20 @@ namespace TextToExcel
         /// </summary>
         private void rtlGroupBox(bool rtl)
         {
-            int f, x, y, z;
-            f = x = y = z = 0;
+            int parentWidth, left, width, right;
+            parentWidth = left = width = right = 0;
             foreach (Control ctl in this.Controls)
             {
                 // The exact type name is compared, so subclasses of GroupBox are not moved.
                 if (ctl.GetType().ToString() == "System.Windows.Forms.GroupBox")
                 {
-                    f = this.Width;
-                    x = ctl.Location.X;
-                    y = ctl.Width;
+                    parentWidth = this.Width;
+                    left = ctl.Location.X;
+                    width = ctl.Width;
                     // The extra 30 is added only for top-level group boxes, which are measured
                     // against the full form Width.
-                    z = y + x +30;
-                    ctl.Location = new System.Drawing.Point(f - z, ctl.Location.Y);
+                    right = width + left +30;
+                    ctl.Location = new System.Drawing.Point(parentWidth - right, ctl.Location.Y);
 
                     if (rtl)
                     {
@@ -362,11 +362,11 @@ namespace TextToExcel
 
                     foreach (Control ctln in ctl.Controls)
                     {
-                        f = ctl.Width;
-                        x = ctln.Location.X;
-                        y = ctln.Width;
-                        z = y + x;
-                        ctln.Location = new System.Drawing.Point(f - z, ctln.Location.Y);
+                        parentWidth = ctl.Width;
+                        left = ctln.Location.X;
+                        width = ctln.Width;
+                        right = width + left;
+                        ctln.Location = new System.Drawing.Point(parentWidth - right, ctln.Location.Y);
                     }
                 }
             }
