@@ -83,7 +83,7 @@ namespace TextToExcel
 
             // Only the values "0", "1" and "2" change the background; anything else, including an
             // empty file, leaves it as it is.
-            imageVoid(OptionsList[0]);
+            setBackground(OptionsList[0]);
 
             // An empty or unparsable colour string makes FromHtml throw, and the empty catch then
             // skips the rest of the loop, so forms after the failing one keep their colours.
@@ -377,19 +377,19 @@ namespace TextToExcel
         /// Sets the background of every open form: "2" removes it, "1" uses the Settings\BKG file
         /// when present and the embedded image otherwise, "0" always uses the embedded image.
         /// </summary>
-        private static void imageVoid(string imageInt)
+        private static void setBackground(string imageMode)
         {
             // Recomputed so the BKG lookup uses the current working directory.
             curDi = Directory.GetCurrentDirectory() + @"\Settings\";
 
-            if (imageInt == "2")
+            if (imageMode == "2")
             {
                 foreach (Form form in Application.OpenForms)
                 {
                     form.BackgroundImage = null;
                 }
             }
-            else if (imageInt == "1")
+            else if (imageMode == "1")
             {
                 if (File.Exists(curDi + "BKG"))
                 {
@@ -427,7 +427,7 @@ namespace TextToExcel
                     }
                 }
             }
-            else if (imageInt == "0")
+            else if (imageMode == "0")
             {
                 foreach (Form form in Application.OpenForms)
                 {
