@@ -278,15 +278,12 @@ namespace TextToExcel
             listLang.Add("Valeurs de remplacement");
             //At table(s) start, Condition, Save as, Condition, Enabled, From, To, Type, Always, Sometimes, Never
             listLang.Add("Au(x) table(s) commencer");
-            // Built from an upper-cased accented letter followed by "tat", so the accent survives
-            // in the capital.
-            listLang.Add("é".ToUpper().Substring(0, 1) + "tat");
+            listLang.Add("État");
             listLang.Add("Enregistrer sous");
-            listLang.Add("é".ToUpper().Substring(0, 1) + "tat");
+            listLang.Add("État");
             listLang.Add("Activé");
             listLang.Add("De");
-            // Upper-cases the single accented letter for this label.
-            listLang.Add("à".ToUpper());
+            listLang.Add("À");
             listLang.Add("Catégorie");
             listLang.Add("Toujours");
             listLang.Add("Parfois");
