@@ -257,21 +257,9 @@ namespace TextToExcel
                 {
                     foreach (Form frm in Application.OpenForms)
                     {
-                        // Each open form gets its own Bitmap copied from the file, so it needs no
-                        // open stream, and the stream is closed even when the file is no picture.
-                        System.IO.FileStream fs = new System.IO.FileStream(path + "BKG", System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                        try
-                        {
-                            using (Image img = Bitmap.FromStream(fs))
-                            {
-                                frm.BackgroundImage = new Bitmap(img);
-                            }
-                            frm.BackgroundImageLayout = ImageLayout.Stretch;
-                        }
-                        finally
-                        {
-                            fs.Close();
-                        }
+                        // Each open form gets its own Bitmap read from the file.
+                        frm.BackgroundImage = setts.readPicture(path + "BKG");
+                        frm.BackgroundImageLayout = ImageLayout.Stretch;
 
                     }
                 }

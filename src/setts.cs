@@ -371,6 +371,26 @@ namespace TextToExcel
         }
 
         /// <summary>
+        /// Decodes the picture file into a Bitmap of its own, so the image needs no open stream,
+        /// and closes the stream even when the file is no picture.
+        /// </summary>
+        internal static Bitmap readPicture(string file)
+        {
+            FileStream fileStream = new FileStream(file, FileMode.Open, FileAccess.Read);
+            try
+            {
+                using (Image image = Image.FromStream(fileStream))
+                {
+                    return new Bitmap(image);
+                }
+            }
+            finally
+            {
+                fileStream.Close();
+            }
+        }
+
+        /// <summary>
         /// Sets the background of every open form: "2" removes it, "1" uses the Settings\BKG file
         /// when present and the embedded image otherwise, "0" always uses the embedded image.
         /// </summary>
@@ -392,22 +412,9 @@ namespace TextToExcel
                 {
                     foreach (Form form in Application.OpenForms)
                     {
-                        // Each form gets its own stream and a Bitmap copied from it rather than one
-                        // shared instance, so the stream can be closed, even when the file is no
-                        // picture.
-                        FileStream fileStream = new FileStream(curDi + "BKG", FileMode.Open, FileAccess.Read);
-                        try
-                        {
-                            using (Image image = Image.FromStream(fileStream))
-                            {
-                                form.BackgroundImage = new Bitmap(image);
-                            }
-                            form.BackgroundImageLayout = ImageLayout.Stretch;
-                        }
-                        finally
-                        {
-                            fileStream.Close();
-                        }
+                        // Each form gets its own decoded image rather than one shared instance.
+                        form.BackgroundImage = readPicture(curDi + "BKG");
+                        form.BackgroundImageLayout = ImageLayout.Stretch;
                     }
                 }
                 else
